@@ -77,7 +77,7 @@ public class JobTests
 		Assert.True(car.audio.isPlaying);
 		Assert.Equal("race", car.audio.clip.name);
 		Host.Frame("touch 300 100");
-		Assert.Equal(4f, car.FrontRightWheel.steerAngle);
+		Assert.Equal(new float[] { 4, 4 }, new float[] { car.FrontLeftWheel.steerAngle, car.FrontRightWheel.steerAngle });
 		Host.Frame("touch 100 100");
 		Assert.Equal(-4f, car.FrontLeftWheel.steerAngle);
 		Host.Frame("touch 980 100");
