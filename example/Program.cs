@@ -10,7 +10,8 @@ using UnityEngine;
 
 public static class Host
 {
-	// The scripts of the loaded scene, and the objects that carry them, by name.
+	// The scripts of the loaded scene (the car first in a level), and the finish objects that carry
+	// gameEnd, by name.
 	public static List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 
 	public static Dictionary<string, MonoBehaviour> objects = new Dictionary<string, MonoBehaviour>();
@@ -75,7 +76,6 @@ public static class Host
 			car.breakAudio = new AudioClip { name = "brake" };
 			car.GearRatio = new float[] { 4, 2.5f, 1.5f, 1 };
 			scripts.Add(car);
-			objects["JEEP_BODY"] = car;
 			foreach (string finish in new string[] { "Finish_1", "Finish_break" })
 			{
 				gameEnd end = new gameEnd { current = new GameObject { name = finish } };
@@ -83,7 +83,7 @@ public static class Host
 				objects[finish] = end;
 			}
 		}
-		Send(scripts, "Start");
+		scripts.ForEach(script => Send(script, "Start"));
 	}
 
 	// One frame: the line's input, the contacts, Update and OnGUI, then the scene a script loaded.
@@ -92,8 +92,7 @@ public static class Host
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string word = words.Length > 0 ? words[0] : string.Empty;
 		Input.touches = new Touch[0];
-		MonoBehaviour car;
-		objects.TryGetValue("JEEP_BODY", out car);
+		CarController car = scripts[0] as CarController;
 		if (word == "touch" && words.Length == 3)
 		{
 			Vector2 position = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
@@ -105,24 +104,24 @@ public static class Host
 		}
 		else if (word == "rpm" && words.Length == 2 && car != null)
 		{
-			((CarController)car).FrontLeftWheel.rpm = float.Parse(words[1], CultureInfo.InvariantCulture);
-			((CarController)car).FrontRightWheel.rpm = ((CarController)car).FrontLeftWheel.rpm;
+			car.FrontLeftWheel.rpm = float.Parse(words[1], CultureInfo.InvariantCulture);
+			car.FrontRightWheel.rpm = car.FrontLeftWheel.rpm;
 		}
 		else if (word == "hit" && words.Length == 2 && car != null)
 		{
 			MonoBehaviour target;
-			Send(new List<MonoBehaviour> { car }, "OnCollisionEnter", new Collision { transform = new Transform { name = words[1] } });
+			Send(car, "OnCollisionEnter", new Collision { transform = new Transform { name = words[1] } });
 			if (objects.TryGetValue(words[1], out target))
 			{
-				Send(new List<MonoBehaviour> { target }, "OnCollisionEnter", new Collision { transform = new Transform { name = "JEEP_BODY" } });
+				Send(target, "OnCollisionEnter", new Collision { transform = new Transform { name = "JEEP_BODY" } });
 			}
 		}
 		else if (word == "enter" && words.Length == 2 && car != null)
 		{
-			Send(new List<MonoBehaviour> { car }, "OnTriggerEnter", new Collider { transform = new Transform { name = words[1] } });
+			Send(car, "OnTriggerEnter", new Collider { transform = new Transform { name = words[1] } });
 		}
-		Send(scripts, "Update");
-		Send(scripts, "OnGUI");
+		scripts.ForEach(script => Send(script, "Update"));
+		scripts.ForEach(script => Send(script, "OnGUI"));
 		if (Application.isLoadingLevel)
 		{
 			Load(Application.loadedLevelName);
@@ -130,16 +129,13 @@ public static class Host
 		return Show();
 	}
 
-	// Calls the message on each script that has it, by name.
-	static void Send(List<MonoBehaviour> to, string message, params object[] args)
+	// Calls the message on the script if it has it, by name.
+	static void Send(MonoBehaviour script, string message, params object[] args)
 	{
-		foreach (MonoBehaviour script in to)
+		System.Reflection.MethodInfo method = script.GetType().GetMethod(message);
+		if (method != null)
 		{
-			System.Reflection.MethodInfo method = script.GetType().GetMethod(message);
-			if (method != null)
-			{
-				method.Invoke(script, args);
-			}
+			method.Invoke(script, args);
 		}
 	}
 
