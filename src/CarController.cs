@@ -79,8 +79,12 @@ public class CarController : MonoBehaviour
 				motorInputTouch = 1;
 				break1 = 0;
 				gasButton.texture = gasButtonchange0;
-				audio.clip = raceAudio;
-				audio.Play();
+				// A held button keeps the sound playing on; it starts only when not already playing.
+				if (!audio.isPlaying)
+				{
+					audio.clip = raceAudio;
+					audio.Play();
+				}
 			}
 			else if (touch.phase == TouchPhase.Ended && gasButton != null)
 			{

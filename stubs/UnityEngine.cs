@@ -109,9 +109,13 @@ namespace UnityEngine
 
 		public bool isPlaying;
 
+		// The playback position in seconds; Play starts the clip from its beginning.
+		public float time;
+
 		public void Play()
 		{
 			isPlaying = true;
+			time = 0;
 		}
 
 		public void Stop()

@@ -76,6 +76,10 @@ public class JobTests
 		Assert.Equal("gasHeld", car.gasButton.texture.name);
 		Assert.True(car.audio.isPlaying);
 		Assert.Equal("race", car.audio.clip.name);
+		// Still held a second later, the sound plays on instead of starting over.
+		car.audio.time = 1;
+		Host.Frame("touch 1180 100");
+		Assert.Equal(1f, car.audio.time);
 		Host.Frame("touch 300 100");
 		Assert.Equal(new float[] { 4, 4 }, new float[] { car.FrontLeftWheel.steerAngle, car.FrontRightWheel.steerAngle });
 		Host.Frame("touch 100 100");
