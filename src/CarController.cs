@@ -155,17 +155,16 @@ public class CarController : MonoBehaviour
 		EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2 * GearRatio[CurrentGear];
 		// The shown speed is engine rpm divided by 20 and limited to 0 through 180; 2000 rpm shows
 		// 100.
-		int currentsp = (int)(EngineRPM / 20);
-		if (currentsp < 1)
+		int speed = (int)(EngineRPM / 20);
+		if (speed < 1)
 		{
-			currentsp = 0;
+			speed = 0;
 		}
-		if (currentsp > 180)
+		if (speed > 180)
 		{
-			currentsp = 180;
+			speed = 180;
 		}
-		String sp = ("Speed " + currentsp);
-		speedtext.text = sp;
+		speedtext.text = "Speed " + speed;
 		ShiftGears();
 		// Pitch goes from 1 at rest to 2 at maximum rpm and above; 1500 of 3000 gives 1.5.
 		audio.pitch = Mathf.Abs(EngineRPM / MaxEngineRPM) + 1;
