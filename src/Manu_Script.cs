@@ -45,7 +45,7 @@ public class Manu_Script : MonoBehaviour
 		// control that follows.
 		GUI.skin = skin;
 		// Centred at three quarters of the screen width and at half its height.
-		Rect position = new Rect(Screen.width / 4 + Screen.width / 2 - width / 2, Screen.height / 2 - height / 2, (float)width, (float)height);
+		Rect position = new Rect(Screen.width / 4 + Screen.width / 2 - width / 2, Screen.height / 2 - height / 2, width, height);
 		if (GUI.Button(position, "a"))
 		{
 			Application.LoadLevel("levels_Scene");
@@ -55,13 +55,13 @@ public class Manu_Script : MonoBehaviour
 		GUI.skin = skin1;
 		// Placed one eighth of the width left of the play button's centre and at three quarters of
 		// the height; the next button mirrors it to the right.
-		Rect position2 = new Rect(Screen.width / 4 + Screen.width / 2 - width2 / 2 - Screen.width / 8, Screen.height / 4 + Screen.height / 2 - height2 / 2, (float)width2, (float)height2);
+		Rect position2 = new Rect(Screen.width / 4 + Screen.width / 2 - width2 / 2 - Screen.width / 8, Screen.height / 4 + Screen.height / 2 - height2 / 2, width2, height2);
 		if (GUI.Button(position2, "b"))
 		{
 			Application.OpenURL("market://details?id=com.melrinex.mountainrealracing");
 		}
 		GUI.skin = skin2;
-		Rect position3 = new Rect(Screen.width / 4 + Screen.width / 2 - width2 / 2 + Screen.width / 8, Screen.height / 4 - height2 / 2 + Screen.height / 2, (float)width2, (float)height2);
+		Rect position3 = new Rect(Screen.width / 4 + Screen.width / 2 - width2 / 2 + Screen.width / 8, Screen.height / 4 - height2 / 2 + Screen.height / 2, width2, height2);
 		if (GUI.Button(position3, string.Empty))
 		{
 		}
